@@ -7,7 +7,7 @@ namespace SPLITTIMER{
         public static string path_time = "time.spl";
         public static System.Diagnostics.Stopwatch sw = new System.Diagnostics.Stopwatch();
         public static System.IO.StreamReader sr_split = new System.IO.StreamReader(path_split);
-        public static System.IO.StreamReader sr_time = new System.IO.StreamReader(path_time);
+        public static System.IO.StreamReader sr_time = File.Exists(path_time) ? new System.IO.StreamReader(path_time) : null;
         public static void Timer(){
             String spl = sr_split.ReadToEnd();
             string spl2 = spl;
@@ -20,10 +20,10 @@ namespace SPLITTIMER{
 
             String s = Console.ReadLine();
             Console.Write(sparsm[0]);
-            sr_time.Close();
+            sr_time?.Close();
             sr_split.Close();
 
-            if(s==""){
+            if(s!=null){
                 sw.Start();
             }
             while(true){
