@@ -10,8 +10,7 @@ namespace SPLITTIMER{
         public static System.IO.StreamReader sr_time = File.Exists(path_time) ? new System.IO.StreamReader(path_time) : null;
         public static void Timer(){
             String spl = sr_split.ReadToEnd();
-            string spl2 = spl;
-            string[] sparsm = spl2.Split(new char[]{';'});
+            string[] sparsm = spl.Split(new char[]{';'});
             int sp = 1;
             // Length-2 assumes the file ends with a trailing ';' (and one more piece), so the last
             // one or two split pieces are not used as segment names. For "a;b;c;" Split gives 4
