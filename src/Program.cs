@@ -10,15 +10,15 @@ namespace SPLITTIMER{
         public static System.IO.StreamReader sr_time = File.Exists(path_time) ? new System.IO.StreamReader(path_time) : null;
         public static void Timer(){
             String spl = sr_split.ReadToEnd();
-            string[] sparsm = spl.Split(new char[]{';'});
+            string[] split_names = spl.Split(new char[]{';'});
             int sp = 1;
             // Length-2 assumes the file ends with a trailing ';' (and one more piece), so the last
             // one or two split pieces are not used as segment names. For "a;b;c;" Split gives 4
             // pieces and only a, b and c are shown.
-            int sparsmlen = sparsm.Length-2;
+            int last_split = split_names.Length-2;
 
             String s = Console.ReadLine();
-            Console.Write(sparsm[0]);
+            Console.Write(split_names[0]);
             sr_time?.Close();
             sr_split.Close();
 
@@ -30,7 +30,7 @@ namespace SPLITTIMER{
                 // last segment.
                 if(File.Exists(path_split)){
                     String s1 = Console.ReadLine();
-                    if(sp > sparsmlen){
+                    if(sp > last_split){
                         sw.Stop();
                         Console.ForegroundColor = ConsoleColor.Yellow;
                         Console.WriteLine("Ending GG！#"+sw.Elapsed.ToString(@"mm\:ss\.ff"));
@@ -41,7 +41,7 @@ namespace SPLITTIMER{
                     // the same.
                     if(s1==""){
                         Console.ForegroundColor = ConsoleColor.Red;
-                        Console.Write(sparsm[sp]+" : "+sw.Elapsed.ToString(@"mm\:ss\.ff"));
+                        Console.Write(split_names[sp]+" : "+sw.Elapsed.ToString(@"mm\:ss\.ff"));
                         using (var writer = new StreamWriter("split.csv", true, System.Text.Encoding.UTF8))
                         {
                             // This file uses ':' before the hundredths, unlike the '.' shown on
